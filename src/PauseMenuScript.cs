@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class PauseMenuScript : MonoBehaviour
 {
     /// <summary>
-    /// Static so other scripts read it without a reference; its value carries across scene loads.
+    /// Static so other scripts read it without a reference; LoadMenu clears it before a new round.
     /// </summary>
     public static bool GameIsPaused;
     public GameObject pauseMenuUI;
@@ -53,6 +53,7 @@ public class PauseMenuScript : MonoBehaviour
     {
         SceneManager.LoadScene(1);
         Time.timeScale = 1f;
+        GameIsPaused = false;
     }
 
     public void QuitGame()

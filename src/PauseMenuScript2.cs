@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 public class PauseMenuScript2 : MonoBehaviour
 {
     /// <summary>
-    /// Static, so the flag outlives a scene reload unless Resume resets it.
+    /// Static, so the flag outlives a scene reload unless Resume or LoadMenu resets it.
     /// </summary>
     public static bool GameIsPaused;
     public GameObject pauseMenuUI;
@@ -56,6 +56,7 @@ public class PauseMenuScript2 : MonoBehaviour
     {
         SceneManager.LoadScene(1);
         Time.timeScale = 1.0f;
+        GameIsPaused = false;
     }
 
     public void QuitGame()
