@@ -61,7 +61,7 @@ namespace UnityEngine
                 script.started = true;
                 Send(script, "Start");
             }
-            foreach (MonoBehaviour script in scripts.Where(s => s != null && s.gameObject.activeSelf))
+            foreach (MonoBehaviour script in scripts.Where(s => s.gameObject.activeSelf))
             {
                 Send(script, "Update");
             }
@@ -80,7 +80,7 @@ namespace UnityEngine
             Input.keysDown.Clear();
         }
 
-        internal static IEnumerable<GameObject> Active()
+        internal static List<GameObject> Active()
         {
             return objects.Where(o => !o.destroyed && o.activeSelf).ToList();
         }
@@ -123,7 +123,7 @@ namespace UnityEngine
         // Bodies fall; two boxes that start to overlap, one of them falling, each get OnTriggerEnter2D once.
         private static void Physics(float step)
         {
-            List<GameObject> live = Active().ToList();
+            List<GameObject> live = Active();
             foreach (GameObject gameObject in live)
             {
                 Rigidbody2D body = gameObject.GetComponent<Rigidbody2D>();
