@@ -99,8 +99,8 @@ public class FruitControllerScript : MonoBehaviour
     {
         int prefabIndex = Random.Range(0, 7);
         yield return new WaitForSeconds(1.0f);
-        // Uses whatever position the previous run left in RandomPos1; overlapping runs share this
-        // field.
+        // Overlapping runs share the RandomPos1 field.
+        RandomPos1 = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);
         Instantiate(prefabList[prefabIndex], RandomPos1, Quaternion.identity);
         yield return new WaitForSeconds(0.5f);
         RandomPos1 = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);

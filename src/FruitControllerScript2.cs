@@ -125,10 +125,9 @@ public class FruitControllerScript2 : MonoBehaviour
 
        
 
-        // On its first pass RandomPos1 is still the zero vector, so the first fruit appears at the
-        // origin.
         yield return new WaitForSeconds(1);
 
+        RandomPos1 = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);
         Instantiate(prefabList[prefabIndex], RandomPos1, Quaternion.identity);
         yield return new WaitForSeconds(0.5f);
         RandomPos1 = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);

@@ -9,11 +9,11 @@ public class PlayerMovement : MonoBehaviour
     void Start()
     {
         speedXY = 0.16f;
+        Time.timeScale = 1f;
     }
 
     void Update()
     {
-        Time.timeScale = 1f;
         // GetAxis is smoothed within -1 to 1, so the step is at most 0.16 units per frame and
         // depends on frame rate.
         xVel = Input.GetAxis("Horizontal") * speedXY;

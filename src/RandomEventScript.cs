@@ -45,7 +45,8 @@ public class RandomEventScript : MonoBehaviour
             animobj.SetActive(true);
             isSuitableForRandomEvent = true;
             SirenUretilsin = true;
-            Time.timeScale = 1.6f;
+            // A time scale of 0 (pause) is left in place.
+            Time.timeScale = Time.timeScale == 0f ? 0f : 1.6f;
             // i starts at 0 and j at 1, so the siren is created only once.
             if(i < j)
             {
@@ -61,7 +62,7 @@ public class RandomEventScript : MonoBehaviour
         {
             Destroy(Siren);
             isSuitableForRandomEvent = false;
-            Time.timeScale = 1f;
+            Time.timeScale = Time.timeScale == 0f ? 0f : 1f;
         }  
     }
     public void GenerateSiren()

@@ -54,8 +54,9 @@ public class RandomEventScript2 : MonoBehaviour
             GotRedScreen.RedScreenEvent();
             isSuitableForRandomEvent = true;
             SirenUretilsin = true;
-            // A time scale of 1.6 speeds up physics and timers by 60 percent for the event.
-            Time.timeScale = 1.6f;
+            // A time scale of 1.6 speeds up physics and timers by 60 percent for the event; a time scale
+            // of 0 (pause or game over) is left in place.
+            Time.timeScale = Time.timeScale == 0f ? 0f : 1.6f;
             // i starts below j, so the siren is generated only once.
             if (i < j)
             {
@@ -71,7 +72,7 @@ public class RandomEventScript2 : MonoBehaviour
         {
             Destroy(Siren2);
             isSuitableForRandomEvent = false;
-            Time.timeScale = 1f;
+            Time.timeScale = Time.timeScale == 0f ? 0f : 1f;
 
         }
     }

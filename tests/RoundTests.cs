@@ -52,9 +52,16 @@ public class RoundTests
         Play.Run("left 10");
         GameObject siren = GameObject.Find("Siren(Clone)");
         Assert.Equal(player.position.x + 0.2f, siren.transform.position.x, 3);
+        Assert.Equal(1.6f, Time.timeScale);
+        Play.Run("esc");
+        Play.Run("wait 1");
+        Assert.Equal(0f, Time.timeScale);
+        Play.Run("esc");
+        Play.Run("wait 1");
+        Assert.Equal(1.6f, Time.timeScale);
         HashSet<GameObject> fruit = new HashSet<GameObject>();
         HashSet<GameObject> bombs = new HashSet<GameObject>();
-        for (int frame = 12; frame <= 421; frame++)
+        for (int frame = 16; frame <= 421; frame++)
         {
             fruit.UnionWith(Play.Tagged("Fruit"));
             bombs.UnionWith(Play.Tagged("Bomb"));
@@ -70,6 +77,9 @@ public class RoundTests
         Assert.Null(GameObject.Find("EventBanner"));
         Assert.Null(GameObject.Find("EventLeftSec"));
         Assert.True(siren == null);
+        Play.Run("esc");
+        Play.Run("wait 1");
+        Assert.Equal(0f, Time.timeScale);
     }
 
     [Fact]
@@ -115,6 +125,9 @@ public class RoundTests
         Play.Run("wait 330");
         Assert.Single(Play.Tagged("Fruit"));
         Play.Run("esc");
+        float y = Play.Tagged("Fruit")[0].transform.position.y;
+        Play.Run("wait 60");
+        Assert.Equal(y, Play.Tagged("Fruit")[0].transform.position.y);
         Program.Click("Quit");
         Assert.True(Application.hasQuit);
     }
