@@ -57,7 +57,7 @@ public class FruitControllerScript : MonoBehaviour
         RandomPos = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);
         // True on one frame in 80, so the spawn rate follows frame rate: at 60 fps a wave starts
         // about every 1.33 s.
-        FruitGenerateSpeed = (i % 80 == 0) ? true: false;
+        FruitGenerateSpeed = (i % 80 == 0);
         if (PauseMenuScript.GameIsPaused == false && isGameOver == false)
         {
             if ((myArrowBool == true) && (FruitGenerateSpeed == true))

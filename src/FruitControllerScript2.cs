@@ -103,15 +103,15 @@ public class FruitControllerScript2 : MonoBehaviour
 
         // With an int range, Random.Range excludes the upper bound, so this picks 0 to 6 and never
         // index 7.
-        int a = Random.Range(0, 7);
-        Instantiate(prefabList[a], RandomPos, Quaternion.identity);
+        int prefabIndex = Random.Range(0, 7);
+        Instantiate(prefabList[prefabIndex], RandomPos, Quaternion.identity);
         yield return new WaitForSeconds(0.1f);
 
         // Index 7 is spawned twice, once at the first position and once at a fresh random one.
-        a = 7;
-        Instantiate(prefabList[a], RandomPos, Quaternion.identity);
+        prefabIndex = 7;
+        Instantiate(prefabList[prefabIndex], RandomPos, Quaternion.identity);
         RandomPos = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);
-        Instantiate(prefabList[a], RandomPos, Quaternion.identity);
+        Instantiate(prefabList[prefabIndex], RandomPos, Quaternion.identity);
         yield return new WaitForSeconds(0.1f);
 
     }
@@ -131,24 +131,24 @@ public class FruitControllerScript2 : MonoBehaviour
         Instantiate(prefabList[prefabIndex], RandomPos1, Quaternion.identity);
         yield return new WaitForSeconds(0.5f);
         RandomPos1 = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);
-        int a = Random.Range(0, 7);
-        Instantiate(prefabList[a], RandomPos1, Quaternion.identity);
+        prefabIndex = Random.Range(0, 7);
+        Instantiate(prefabList[prefabIndex], RandomPos1, Quaternion.identity);
         yield return new WaitForSeconds(0.5f);
         RandomPos1 = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);
-        int b = Random.Range(0, 7);
-        Instantiate(prefabList[b], RandomPos1, Quaternion.identity);
+        prefabIndex = Random.Range(0, 7);
+        Instantiate(prefabList[prefabIndex], RandomPos1, Quaternion.identity);
         yield return new WaitForSeconds(0.5f);
         RandomPos1 = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);
-        int c = Random.Range(0, 7);
-        Instantiate(prefabList[c], RandomPos1, Quaternion.identity);
+        prefabIndex = Random.Range(0, 7);
+        Instantiate(prefabList[prefabIndex], RandomPos1, Quaternion.identity);
         yield return new WaitForSeconds(0.4f);
         RandomPos1 = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);
-        int g = Random.Range(0, 7);
-        Instantiate(prefabList[g], RandomPos1, Quaternion.identity);
+        prefabIndex = Random.Range(0, 7);
+        Instantiate(prefabList[prefabIndex], RandomPos1, Quaternion.identity);
         yield return new WaitForSeconds(0.5f);
         RandomPos1 = new Vector3(Random.Range(-5.7f, 5.7f), 5.0f, 0.0f);
-        int j = Random.Range(0, 7);
-        Instantiate(prefabList[j], RandomPos1, Quaternion.identity);
+        prefabIndex = Random.Range(0, 7);
+        Instantiate(prefabList[prefabIndex], RandomPos1, Quaternion.identity);
         yield return new WaitForSeconds(0.5f);
 
     }
