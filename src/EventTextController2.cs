@@ -13,7 +13,7 @@ public class EventTextController2 : MonoBehaviour
     /// </summary>
     private int sec = 420;
     private int sec2;
-    private Animator myFruitRuinAnim;
+    private Animator myFruitRainAnim;
     private bool IteratorBool;
 
 
@@ -33,7 +33,7 @@ public class EventTextController2 : MonoBehaviour
     void Start()
     {
         IteratorBool = true;
-        myFruitRuinAnim = GetComponentInChildren<Animator>();
+        myFruitRainAnim = GetComponentInChildren<Animator>();
 
         SpeedUpObj =  GameObject.Find("RandomEvent");
         SpeedUpBoolTaken = SpeedUpObj.GetComponent<RandomEventScript2>();
@@ -79,10 +79,10 @@ public class EventTextController2 : MonoBehaviour
     }
     private void PlayFruitRain()
     {
-        myFruitRuinAnim.SetTrigger("TriggerFruitRain");
+        myFruitRainAnim.SetTrigger("TriggerFruitRain");
     }
     private void PlayIdleFruit()
     {
-        myFruitRuinAnim.SetTrigger("TriggerIdle");
+        myFruitRainAnim.SetTrigger("TriggerIdle");
     }
 }
