@@ -7,11 +7,11 @@ public class BombExpAnimScript : MonoBehaviour
 {
     private Animator expAnim;
     private GameObject animIndexer;
-    private bool myBool;
+    private bool isExploding;
 
     private void Start()
     {
-        myBool = false;
+        isExploding = false;
         // Throws at startup if no object carries the "ExplosionAnimObj" tag.
         animIndexer = GameObject.FindGameObjectWithTag("ExplosionAnimObj");
         expAnim = animIndexer.GetComponent<Animator>();
@@ -26,12 +26,12 @@ public class BombExpAnimScript : MonoBehaviour
     {
         if(col.tag == "Playerr")
         {
-            myBool = true;
+            isExploding = true;
             // The animator is moved before the trigger fires so the explosion plays where this
             // object sits.
             expAnim.transform.position = gameObject.transform.position;
             expAnim.SetTrigger("BombExplosion");
-            myBool = false;
+            isExploding = false;
         }
     }
 }
