@@ -19,11 +19,3 @@ namespace TMPro
         public abstract char Validate(ref string text, ref int pos, char ch);
     }
 }
-
-namespace TMPro.SpriteAssetUtilities
-{
-    // The scripts import this namespace and use nothing from it; a namespace needs a type to exist in an assembly.
-    internal static class Empty
-    {
-    }
-}
